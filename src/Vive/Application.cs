@@ -102,6 +102,59 @@ namespace Vive
 			GC.KeepAlive(this);
 		}
 
+		/// <summary>
+		/// Declares one controller action for each Vive.Command to the VR runtime.
+		/// </summary>
+		private void initXRControllersActions()
+		{
+			foreach (Command command in Enum.GetValues(typeof(Command)))
+			{
+				Module1.AddXRControllerAction(Module1.GetCommandName(command));
+			}
+			GC.KeepAlive(this);
+		}
+
+		protected override unsafe void OnCommand(TFlex.Model.Document document, int id)
+		{
+			switch (id)
+			{
+				case 100102:
+					Module1.StopVive((CTfw32Doc*)TFlex.Container.Manager.GetDocumentPtr(document).ToPointer());
+					break;
+				case 100115:
+					using (var form = new SettingsForm(Module1.ecu()))
+					{
+						form.ShowDialog();
+					}
+					break;
+				case 100116:
+					Module1.ResetVRSettings();
+					break;
+				case 100117:
+					using (var dialog = new System.Windows.Forms.OpenFileDialog())
+					{
+						dialog.Filter = Strings.GetString("VRSettings_FileFilter");
+						if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+						{
+							Module1.LoadVRSettings(dialog.FileName);
+						}
+					}
+					break;
+				case 100118:
+					Module1.ReloadSettingsIfChanged(Module1.ecu());
+					Module1.StartVive((CTfw32Doc*)TFlex.Container.Manager.GetDocumentPtr(document).ToPointer());
+					break;
+				case 100119:
+					Module1.CreateCameraContextMenu(document, "StartVRSceneMenu").Show(System.Windows.Forms.Cursor.Position);
+					break;
+				case 100121:
+					HelpPathInfo.HelpState = 1;
+					ShowHelpWindow();
+					break;
+			}
+			GC.KeepAlive(this);
+		}
+
 		protected override void OnExited()
 		{
 			// Set before the teardown calls so that any document close raised during or after them

@@ -28,6 +28,11 @@ namespace Vive
 			GC.SuppressFinalize(this);
 		}
 
+		public static System.IO.Stream GetIcon(string name)
+		{
+			return new System.IO.MemoryStream((byte[])get_ResourceManager().GetObject(name));
+		}
+
 		private static ResourceManager get_ResourceManager()
 		{
 			if (object.ReferenceEquals(Icons.m_resMan, null))

@@ -28,6 +28,11 @@ namespace Vive
 			GC.SuppressFinalize(this);
 		}
 
+		public static string GetString(string name)
+		{
+			return get_ResourceManager().GetString(name);
+		}
+
 		/// <summary>
 		/// Created on first use and created again after Release clears it. The name must match the
 		/// embedded TFlexXR.Strings resource.
