@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 /// </summary>
 internal partial class Module1
 {
-    private static unsafe CTfw32Doc* vrDocument;
-    private static unsafe IVRRender* vrRender;
+    internal static unsafe CTfw32Doc* vrDocument;
+    internal static unsafe IVRRender* vrRender;
     // True when the session was started from the scene menu ("StartVRSceneMenu").
     internal static bool vrSceneStart;
 
