@@ -36,8 +36,8 @@ internal partial class Module1
 	internal static IntPtr brd;
 	internal static IntPtr brn;
 
-	internal static bool eyl() => dmv;
-	internal static bool eym() => dna;
+	internal static bool eyl() => false;
+	internal static bool eym() => false;
 	internal static void eyp() { }
 	internal static void ezg() { }
 	internal static void _app_exit_callback() { }
