@@ -100,6 +100,8 @@ public class HostTests : HostFixture
 			File.WriteAllText(help, "");
 		}
 		List<string> keys = HelpKeyNames().ToList();
+		// GetHelpPath caches its answer; each try starts without it.
+		FieldInfo cached = typeof(HelpPathInfo).GetField("HelpFilePath", BindingFlags.Static | BindingFlags.NonPublic);
 		try
 		{
 			foreach (string key in keys)
@@ -109,14 +111,14 @@ public class HostTests : HostFixture
 					language.SetValue("SetupDirectory", setup);
 				}
 			}
-			typeof(HelpPathInfo).GetField("HelpFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			cached.SetValue(null, null);
 			return HelpPathInfo.GetHelpPath() == help ? "registry" : HelpPathInfo.GetHelpPath();
 		}
 		finally
 		{
 			keys.ForEach(key => Registry.LocalMachine.DeleteSubKeyTree(key, false));
 			Directory.Delete(setup, true);
-			typeof(HelpPathInfo).GetField("HelpFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			cached.SetValue(null, null);
 		}
 	}
 
