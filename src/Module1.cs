@@ -650,9 +650,9 @@ internal partial class Module1
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(settingsPath);
         // The file's write time is stored as ToBinary in the first 8 bytes of the options block.
         // Any difference, older or newer, triggers a reload. The stamp is updated only after the
-        // read succeeds, so a throwing read is retried on the next call. XmlReader.Create throws
-        // if the file is missing.
-        if (fileInfo.LastWriteTime.ToBinary() != *(long*)(c))
+        // read succeeds, so a throwing read is retried on the next call. A missing file is not
+        // read, and the settings already read stay.
+        if (fileInfo.Exists && fileInfo.LastWriteTime.ToBinary() != *(long*)(c))
         {
             Module1.ecq(System.Xml.XmlReader.Create(settingsPath));
             *(long*)(c) = fileInfo.LastWriteTime.ToBinary();
@@ -663,7 +663,7 @@ internal partial class Module1
         string settingsPath = Module1.ecw(c);
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(settingsPath);
         // A missing file leaves the stored stamp as it was, and nothing is read. The next
-        // ReloadSettingsIfChanged call then attempts the read itself.
+        // ReloadSettingsIfChanged call reads the file once it is there.
         if (fileInfo.Exists)
         {
             Module1.ecq(System.Xml.XmlReader.Create(settingsPath));

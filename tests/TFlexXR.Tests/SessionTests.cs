@@ -33,6 +33,25 @@ public class SessionTests : HostFixture
 	}
 
 	[Fact]
+	public unsafe void WithNoSettingsFileAClickStartsVRWithTheSettingsAlreadyRead()
+	{
+		string shipped = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Module1).Assembly.Location), "VRSettings.xml");
+		System.IO.File.Move(shipped, shipped + ".away");
+		try
+		{
+			var document = Host.OpenDocument();
+			AddCamera(document, "Front");
+			Module1.CreateCameraContextMenu(document, "StartVRSceneMenu").Items[0].PerformClick();
+			Assert.True(Module1.IsVRWork());
+			Assert.Equal(0x404040, Render->BgColor);
+		}
+		finally
+		{
+			System.IO.File.Move(shipped + ".away", shipped);
+		}
+	}
+
+	[Fact]
 	public void TheCreateCameraEntryMakesANamedCameraAndStartsVR()
 	{
 		var document = Host.OpenDocument();
