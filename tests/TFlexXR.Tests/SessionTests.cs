@@ -35,7 +35,8 @@ public class SessionTests : HostFixture
 	[Fact]
 	public unsafe void WithNoSettingsFileAClickStartsVRWithTheSettingsAlreadyRead()
 	{
-		string shipped = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Module1).Assembly.Location), "VRSettings.xml");
+		// With no user file, ecw names the default shipped beside the plug-in.
+		string shipped = Module1.ecw(Module1.ecu());
 		System.IO.File.Move(shipped, shipped + ".away");
 		try
 		{
