@@ -13,7 +13,7 @@ internal partial class Module1
 
     internal static unsafe void OnInitApplication()
     {
-        Module1.InitLoadMenuOptions(Module1.ecu());
+        Module1.InitLoadMenuOptions(Module1.GetLoadMenuOptions());
     }
 
     internal static unsafe void OnDestroyApplication()
@@ -54,7 +54,7 @@ internal partial class Module1
             return;
         }
         ViveSystem* system = Module1.InitViveSystem();
-        LoadMenuOptions* options = Module1.ecu();
+        LoadMenuOptions* options = Module1.GetLoadMenuOptions();
         // Light mode 1 is SceneLightOnly: the scene's own lights without the camera light.
         vrRender = Module1.CreateXRRender((int)system->EyeWidth, (int)system->EyeHeight, null, null, options->LightMode != 1, options->BackgroundColor);
         foreach (IVRRender.Eye2 eye in new[] { IVRRender.Eye2.Left, IVRRender.Eye2.Right })

@@ -26,7 +26,7 @@ internal partial class Module1
     internal static string SettingsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TFlexXR");
     private const string SettingsFileName = "VRSettings.xml";
 
-    internal static unsafe LoadMenuOptions* ecu()
+    internal static unsafe LoadMenuOptions* GetLoadMenuOptions()
     {
         if (loadMenuOptions == null)
         {
@@ -44,7 +44,7 @@ internal partial class Module1
     /// <summary>
     /// The user's own settings file when there is one, else the default shipped beside the plug-in.
     /// </summary>
-    internal static unsafe string ecw(LoadMenuOptions* c)
+    internal static unsafe string GetSettingsPath(LoadMenuOptions* c)
     {
         string userPath = GetUserSettingsPath();
         if (File.Exists(userPath))
@@ -59,9 +59,9 @@ internal partial class Module1
     /// the whole file reads; an incomplete colour keeps the old one. The write-time stamp is left to
     /// the caller.
     /// </summary>
-    internal static unsafe void ecq(XmlReader reader)
+    internal static unsafe void ReadLoadMenuOptions(XmlReader reader)
     {
-        LoadMenuOptions* c = Module1.ecu();
+        LoadMenuOptions* c = Module1.GetLoadMenuOptions();
         LoadMenuOptions read = *c;
         read.Commands = 0;
         CultureLock cultureLock = new CultureLock();
@@ -106,7 +106,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Writes the options to the user's settings file, in the form ecq reads.
+    /// Writes the options to the user's settings file, in the form ReadLoadMenuOptions reads.
     /// </summary>
     internal static unsafe void WriteLoadMenuOptions(LoadMenuOptions* c)
     {
@@ -155,7 +155,7 @@ internal partial class Module1
     internal static unsafe void ResetVRSettings()
     {
         File.Delete(GetUserSettingsPath());
-        Module1.ReloadSettingsIfChanged(Module1.ecu());
+        Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
     }
 
     /// <summary>
@@ -165,6 +165,6 @@ internal partial class Module1
     {
         Directory.CreateDirectory(SettingsFolder);
         File.Copy(path, GetUserSettingsPath(), true);
-        Module1.ReloadSettingsIfChanged(Module1.ecu());
+        Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
     }
 }

@@ -646,7 +646,7 @@ internal partial class Module1
     }
     internal unsafe static void ReloadSettingsIfChanged(LoadMenuOptions* c)
     {
-        string settingsPath = Module1.ecw(c);
+        string settingsPath = Module1.GetSettingsPath(c);
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(settingsPath);
         // The file's write time is stored as ToBinary in the first 8 bytes of the options block.
         // Any difference, older or newer, triggers a reload. The stamp is updated only after the
@@ -654,19 +654,19 @@ internal partial class Module1
         // read, and the settings already read stay.
         if (fileInfo.Exists && fileInfo.LastWriteTime.ToBinary() != *(long*)(c))
         {
-            Module1.ecq(System.Xml.XmlReader.Create(settingsPath));
+            Module1.ReadLoadMenuOptions(System.Xml.XmlReader.Create(settingsPath));
             *(long*)(c) = fileInfo.LastWriteTime.ToBinary();
         }
     }
     internal unsafe static LoadMenuOptions* InitLoadMenuOptions(LoadMenuOptions* c)
     {
-        string settingsPath = Module1.ecw(c);
+        string settingsPath = Module1.GetSettingsPath(c);
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(settingsPath);
         // A missing file leaves the stored stamp as it was, and nothing is read. The next
         // ReloadSettingsIfChanged call reads the file once it is there.
         if (fileInfo.Exists)
         {
-            Module1.ecq(System.Xml.XmlReader.Create(settingsPath));
+            Module1.ReadLoadMenuOptions(System.Xml.XmlReader.Create(settingsPath));
             *(long*)(c) = fileInfo.LastWriteTime.ToBinary();
         }
         return c;
@@ -697,13 +697,13 @@ internal partial class Module1
         // to the file take effect.
         if (toolStripItem.Owner != null && toolStripItem.Owner.Name == "StartVRSceneMenu")
         {
-            Module1.ReloadSettingsIfChanged(Module1.ecu());
+            Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
             System.IntPtr documentPtr = TFlex.Container.Manager.GetDocumentPtr(activeDocument);
             Module1.StartViveSceneToVR((CTfw32Doc*)((void*)documentPtr));
         }
         else
         {
-            Module1.ReloadSettingsIfChanged(Module1.ecu());
+            Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
             System.IntPtr documentPtr2 = TFlex.Container.Manager.GetDocumentPtr(activeDocument);
             Module1.StartVive((CTfw32Doc*)((void*)documentPtr2));
         }
@@ -732,13 +732,13 @@ internal partial class Module1
             System.Windows.Forms.ToolStripItem toolStripItem = (System.Windows.Forms.ToolStripItem)sender;
             if (toolStripItem.Owner != null && toolStripItem.Owner.Name == "StartVRSceneMenu")
             {
-                Module1.ReloadSettingsIfChanged(Module1.ecu());
+                Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
                 System.IntPtr documentPtr = TFlex.Container.Manager.GetDocumentPtr(activeDocument);
                 Module1.StartViveSceneToVR((CTfw32Doc*)((void*)documentPtr));
             }
             else
             {
-                Module1.ReloadSettingsIfChanged(Module1.ecu());
+                Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
                 System.IntPtr documentPtr2 = TFlex.Container.Manager.GetDocumentPtr(activeDocument);
                 Module1.StartVive((CTfw32Doc*)((void*)documentPtr2));
             }

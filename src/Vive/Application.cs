@@ -122,7 +122,7 @@ namespace Vive
 					Module1.StopVive((CTfw32Doc*)TFlex.Container.Manager.GetDocumentPtr(document).ToPointer());
 					break;
 				case 100115:
-					using (var form = new SettingsForm(Module1.ecu()))
+					using (var form = new SettingsForm(Module1.GetLoadMenuOptions()))
 					{
 						form.ShowDialog();
 					}
@@ -141,7 +141,7 @@ namespace Vive
 					}
 					break;
 				case 100118:
-					Module1.ReloadSettingsIfChanged(Module1.ecu());
+					Module1.ReloadSettingsIfChanged(Module1.GetLoadMenuOptions());
 					Module1.StartVive((CTfw32Doc*)TFlex.Container.Manager.GetDocumentPtr(document).ToPointer());
 					break;
 				case 100119:

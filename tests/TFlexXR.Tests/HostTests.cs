@@ -29,7 +29,7 @@ public class HostTests : HostFixture
 		}
 		unsafe
 		{
-			Assert.Equal(0x404040, Module1.ecu()->BackgroundColor);
+			Assert.Equal(0x404040, Module1.GetLoadMenuOptions()->BackgroundColor);
 		}
 	}
 

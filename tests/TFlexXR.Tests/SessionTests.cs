@@ -25,7 +25,7 @@ public class SessionTests : HostFixture
 		Assert.True(Module1.vrSceneStart);
 		Assert.True(Module1.vrDocument == Pointer(document));
 		Assert.True(Module1.IsViveSystemReady(Module1.GetViveSystem()));
-		Assert.Equal(Module1.ecu()->BackgroundColor, Render->BgColor);
+		Assert.Equal(Module1.GetLoadMenuOptions()->BackgroundColor, Render->BgColor);
 		Assert.Equal(new[] { 1440, 1600 }, new[] { Render->Width, Render->Height });
 		Assert.Equal(1, Render->CameraLighting);
 		Assert.Equal(new[] { 1, 1 }, new[] { Render->Frames[0], Render->Frames[1] });
@@ -35,8 +35,8 @@ public class SessionTests : HostFixture
 	[Fact]
 	public unsafe void WithNoSettingsFileAClickStartsVRWithTheSettingsAlreadyRead()
 	{
-		// With no user file, ecw names the default shipped beside the plug-in.
-		string shipped = Module1.ecw(Module1.ecu());
+		// With no user file, GetSettingsPath names the default shipped beside the plug-in.
+		string shipped = Module1.GetSettingsPath(Module1.GetLoadMenuOptions());
 		System.IO.File.Move(shipped, shipped + ".away");
 		try
 		{
@@ -72,7 +72,7 @@ public class SessionTests : HostFixture
 	{
 		var document = Host.OpenDocument();
 		document.Selection.Select(AddCamera(document, "Front"));
-		Module1.ecu()->LightMode = Module1.GetLightModeByName("SceneLightOnly");
+		Module1.GetLoadMenuOptions()->LightMode = Module1.GetLightModeByName("SceneLightOnly");
 		// An unchanged settings file is not read again, so the light mode stays.
 		Run(100118);
 		Assert.True(Module1.IsVRWork());

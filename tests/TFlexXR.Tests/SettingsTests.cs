@@ -5,7 +5,7 @@ using Xunit;
 
 public class SettingsTests : HostFixture
 {
-	private static unsafe LoadMenuOptions* Options => Module1.ecu();
+	private static unsafe LoadMenuOptions* Options => Module1.GetLoadMenuOptions();
 
 	private static string WriteSettings(string body)
 	{
