@@ -464,7 +464,7 @@ internal partial class Module1
     [MarshalAs(UnmanagedType.U1)] bool cameraLighting,
     int bgColor)
   {
-    return (IVRRender*) Module1.exq(width, height, view, vrScene, cameraLighting, bgColor);
+    return (IVRRender*) Module1.NewXRRender(width, height, view, vrScene, cameraLighting, bgColor);
   }
   /// <summary>
   /// Argument order is (id, eye) here but (eye, id) in XREyeRender. Swapping them compiles only if
@@ -472,7 +472,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void XRAddRenderTarget(IVRRender* render, uint id, IVRRender.Eye2 eye)
   {
-    Module1.exk((XRRender*) render, id, eye);
+    Module1.AddXRRenderTarget((XRRender*) render, id, eye);
   }
   /// <summary>
   /// Renders the eye into the target registered under id. The target is expected to have been added
@@ -480,7 +480,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void XREyeRender(IVRRender* render, IVRRender.Eye2 eye, uint id)
   {
-    Module1.ext((XRRender*) render, eye, id);
+    Module1.RenderXREye((XRRender*) render, eye, id);
   }
   internal static unsafe XRRender.SnapData* ExchangeSnapData(XRRender.SnapData** _Val, XRRender.SnapData** _New_val)
   {

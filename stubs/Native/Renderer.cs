@@ -27,7 +27,7 @@ internal unsafe struct XRRender
 
 internal partial class Module1
 {
-	internal static unsafe XRRender* exq(int width, int height, CTFBaseView* view, TFlex.Scene.IScene* vrScene, bool cameraLighting, int bgColor)
+	internal static unsafe XRRender* NewXRRender(int width, int height, CTFBaseView* view, TFlex.Scene.IScene* vrScene, bool cameraLighting, int bgColor)
 	{
 		XRRender* render = (XRRender*)Marshal.AllocHGlobal(sizeof(XRRender));
 		*render = default(XRRender);
@@ -38,12 +38,12 @@ internal partial class Module1
 		return render;
 	}
 
-	internal static unsafe void exk(XRRender* render, uint id, IVRRender.Eye2 eye)
+	internal static unsafe void AddXRRenderTarget(XRRender* render, uint id, IVRRender.Eye2 eye)
 	{
 		render->Targets[(int)eye] = id;
 	}
 
-	internal static unsafe void ext(XRRender* render, IVRRender.Eye2 eye, uint id)
+	internal static unsafe void RenderXREye(XRRender* render, IVRRender.Eye2 eye, uint id)
 	{
 		if (render->Targets[(int)eye] == id)
 		{
