@@ -6,14 +6,14 @@ internal partial class Module1 {
     internal static unsafe void WaitOnLocker(j.Locker* locker) {
         // WaitOne and ReleaseMutex must pair on the same thread, since a Mutex is owned by the
         // thread that waited.
-        GetMutexFromHandle((qa*)locker).WaitOne();
+        GetMutexFromHandle((MutexHandle*)locker).WaitOne();
     }
     internal static unsafe void ReleaseLocker(j.Locker* locker) {
-        GetMutexFromHandle((qa*)locker).ReleaseMutex();
+        GetMutexFromHandle((MutexHandle*)locker).ReleaseMutex();
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe pz* StoreManagedProcessHandle(pz* handle, j.ManagedProcess process) {
+    internal static unsafe ManagedProcessHandle* StoreManagedProcessHandle(ManagedProcessHandle* handle, j.ManagedProcess process) {
         // The slot holds the GCHandle as a 64-bit value; it must come from AllocProcessHandle and
         // not yet be freed, or FromIntPtr fails.
         IntPtr handlePtr = new IntPtr(*(long*)handle);
@@ -23,7 +23,7 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeProcessHandle(pz* handle) {
+    internal static unsafe void FreeProcessHandle(ManagedProcessHandle* handle) {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = GCHandle.FromIntPtr(handlePtr);
         // After Free the slot is zeroed so later reads see 0 instead of a dead handle.
@@ -32,7 +32,7 @@ internal partial class Module1 {
     }
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe pz* AllocProcessHandle(pz* handle) {
+    internal static unsafe ManagedProcessHandle* AllocProcessHandle(ManagedProcessHandle* handle) {
         // GCHandle.Alloc(null) makes a Normal handle with no target yet; StoreManagedProcessHandle
         // later sets the target through the 64-bit slot this writes.
         IntPtr handlePtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));
@@ -40,7 +40,7 @@ internal partial class Module1 {
         return handle;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe Mutex GetMutexFromHandle(qa* handle) {
+    internal static unsafe Mutex GetMutexFromHandle(MutexHandle* handle) {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = GCHandle.FromIntPtr(handlePtr);
         // The cast throws if the handle's target is not a Mutex, and the result is null if
@@ -49,7 +49,7 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe qa* StoreMutexHandle(qa* handle, Mutex mutex) {
+    internal static unsafe MutexHandle* StoreMutexHandle(MutexHandle* handle, Mutex mutex) {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = GCHandle.FromIntPtr(handlePtr);
         gcHandle.Target = mutex;
@@ -57,7 +57,7 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeMutexHandle(qa* handle) {
+    internal static unsafe void FreeMutexHandle(MutexHandle* handle) {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = GCHandle.FromIntPtr(handlePtr);
         gcHandle.Free();
@@ -65,7 +65,7 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe qa* AllocMutexHandle(qa* handle) {
+    internal static unsafe MutexHandle* AllocMutexHandle(MutexHandle* handle) {
         // Same layout as the process handle: a Normal GCHandle with a null target, stored as 64
         // bits.
         IntPtr handlePtr = GCHandle.ToIntPtr(GCHandle.Alloc(null));

@@ -183,7 +183,7 @@ namespace std
 internal struct CTfw32Doc { }
 internal struct CTFBaseView { }
 internal struct SelScnObj { }
-internal struct pz { }
-internal struct qa { }
+internal struct ManagedProcessHandle { }
+internal struct MutexHandle { }
 internal struct LanguageSupport { }
 internal struct NativeContext { }

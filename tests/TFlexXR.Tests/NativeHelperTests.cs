@@ -65,7 +65,7 @@ public class NativeHelperTests
 	public unsafe void TheMutexSlotHoldsAMutexUntilFreed()
 	{
 		long slot = 0;
-		var handle = (qa*)&slot;
+		var handle = (MutexHandle*)&slot;
 		Module1.AllocMutexHandle(handle);
 		Assert.NotEqual(0, slot);
 		Assert.Null(Module1.GetMutexFromHandle(handle));
