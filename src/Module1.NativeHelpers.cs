@@ -544,32 +544,32 @@ internal partial class Module1
     return 0;
   }
   /// <summary>
-  /// Shutdown runs in two cases. The first is when eyl() holds and dmx is clear. The second is when
-  /// eym() holds, dnd is clear and native startup is back to uninitialized. The &amp;&amp; terms
-  /// bind before the ||.
+  /// Initialization is needed in two cases. The first is when eyl() holds and dmx is clear. The
+  /// second is when eym() holds, dnd is clear and native startup is back to uninitialized. The
+  /// &amp;&amp; terms bind before the ||.
   /// </summary>
   [return: MarshalAs(UnmanagedType.U1)]
   [SecuritySafeCritical]
-  internal static bool ShouldRunShutdown()
+  internal static bool NeedsInitialization()
   {
     return Module1.eyl() && !Module1.dmx || Module1.eym() && !Module1.dnd && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
   }
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static bool IsInitialized2() => Module1.dmv;
+  internal static bool IsInitialized() => Module1.Initialized;
   /// <summary>
-  /// Clearing Counter makes OnUnloadEvent return at once, so unload work is skipped until it is set
-  /// again.
+  /// Clearing UnloadRequested makes OnUnloadEvent return at once, so unload work is skipped until
+  /// it is set again.
   /// </summary>
-  internal static void ResetUnloadRequested() => Module1.Counter = 0;
+  internal static void ResetUnloadRequested() => Module1.UnloadRequested = 0;
   /// <summary>
-  /// Clearing ExitCode re-arms the once-only guard in OnUnloadEvent.
+  /// Clearing UnloadGuard re-arms the once-only guard in OnUnloadEvent.
   /// </summary>
-  internal static void ResetUnloadGuard() => Module1.ExitCode = 0;
-  internal static void ResetRegistrationPending() => Module1.IsInitialized = false;
-  internal static void ResetUnloadProgress() => Module1.ThirdProgress = Progress.NotStarted;
-  internal static void ResetStartupProgress() => Module1.FirstProgress = Progress.NotStarted;
+  internal static void ResetUnloadGuard() => Module1.UnloadGuard = 0;
+  internal static void ResetRegistrationPending() => Module1.RegistrationPending = false;
+  internal static void ResetUnloadProgress() => Module1.UnloadProgress = Progress.NotStarted;
+  internal static void ResetStartupProgress() => Module1.StartupProgress = Progress.NotStarted;
   internal static void ResetExitProgress() => Module1.ExitProgress = Progress.NotStarted;
-  internal static void ResetShutdownProgress() => Module1.SecondProgress = Progress.NotStarted;
+  internal static void ResetShutdownProgress() => Module1.ShutdownProgress = Progress.NotStarted;
   /// <summary>
   /// The message is passed before the step runs and describes the stage being entered. Keep it in
   /// step with the call that follows.
@@ -577,8 +577,8 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe void InitializeDefaultDomain(LanguageSupport* c)
   {
-    Module1.ezn((NativeContext*) c, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-    Module1.eyp();
+    Module1.SetErrorMessage((NativeContext*) c, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    Module1.DoInitializeDefaultDomain();
   }
   /// <summary>
   /// The handler is registered through ModuleUninitializer, so OnUnloadEvent runs on domain unload
@@ -588,15 +588,16 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void RegisterUnloadEvents(LanguageSupport* c)
   {
-    Module1.ezn((NativeContext*) c, "The C++ module failed to load during registration for the unload events.\n");
+    Module1.SetErrorMessage((NativeContext*) c, "The C++ module failed to load during registration for the unload events.\n");
     Module1.RegisterUninitializer(new EventHandler(Module1.OnUnloadEvent));
   }
   [SecurityCritical]
   internal static void RunAppExitCallback() => Module1._app_exit_callback();
   /// <summary>
-  /// Order matters. The exit callback runs first, then dmx is cleared so ShouldRunShutdown stops
-  /// taking its first branch. _cexit runs only when dna is set, and the startup state is reset
-  /// right after, so later checks see the native runtime as torn down. Always returns 0.
+  /// Order matters. The exit callback runs first, then dmx is cleared, so NeedsInitialization's
+  /// first case holds again whenever eyl() does. _cexit runs only when dna is set, and the startup
+  /// state is reset right after, so later checks see the native runtime as torn down. Always
+  /// returns 0.
   /// </summary>
   [SecurityCritical]
   internal static unsafe int OnProcessExit(void* cookie)
@@ -613,29 +614,29 @@ internal partial class Module1
     return 0;
   }
   /// <summary>
-  /// Can be raised more than once, for example by both domain unload and process exit. The Counter
-  /// check skips the work when unload is not armed. Interlocked.Exchange on ExitCode lets only the
-  /// first caller through.
+  /// Can be raised more than once, for example by both domain unload and process exit. The
+  /// UnloadRequested check skips the work when unload is not armed. Interlocked.Exchange on
+  /// UnloadGuard lets only the first caller through.
   /// </summary>
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
   [SecurityCritical]
   [PrePrepareMethod]
   internal static void OnUnloadEvent(object sender, EventArgs e)
   {
-    if (Module1.Counter == 0 || Interlocked.Exchange(ref Module1.ExitCode, 1) != 0)
+    if (Module1.UnloadRequested == 0 || Interlocked.Exchange(ref Module1.UnloadGuard, 1) != 0)
       return;
     // The decrement result is taken before the app exit callback runs. Only the caller that brings
-    // dmy to zero goes on to ezg.
-    bool flag = Interlocked.Decrement(ref Module1.dmy) == 0;
-    // Runs for every caller that passes the guard, even when dmy has not reached zero.
+    // DomainCount to zero goes on to FinalUnload.
+    bool lastDomain = Interlocked.Decrement(ref Module1.DomainCount) == 0;
+    // Runs for every caller that passes the guard, even when DomainCount has not reached zero.
     Module1.RunAppExitCallback();
-    if (!flag)
+    if (!lastDomain)
       return;
-    Module1.ezg();
+    Module1.FinalUnload();
   }
   /// <summary>
-  /// Same teardown as OnUnloadEvent, but with no Counter or ExitCode guard, because it runs on a
-  /// failed load.
+  /// Same teardown as OnUnloadEvent, but with neither the UnloadRequested check nor UnloadGuard,
+  /// because it runs on a failed load.
   /// </summary>
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -644,11 +645,11 @@ internal partial class Module1
   {
     try
     {
-      bool flag = Interlocked.Decrement(ref Module1.dmy) == 0;
+      bool lastDomain = Interlocked.Decrement(ref Module1.DomainCount) == 0;
       Module1.RunAppExitCallback();
-      if (!flag)
+      if (!lastDomain)
         return;
-      Module1.ezg();
+      Module1.FinalUnload();
     }
     catch (Exception ex)
     {
@@ -664,14 +665,15 @@ internal partial class Module1
     }
   }
   /// <summary>
-  /// Returns the same context after ezp has been applied to it, so calls can be chained.
+  /// Returns the same context after InitNativeContext has been applied to it, so calls can be
+  /// chained.
   /// </summary>
   [SecurityCritical]
   internal static unsafe LanguageSupport* PassLanguageContext(LanguageSupport* c)
   {
-    Module1.ezp((NativeContext*) c);
+    Module1.InitNativeContext((NativeContext*) c);
     return c;
   }
   [SecurityCritical]
-  internal static unsafe void ReleaseLanguageContext(LanguageSupport* c) => Module1.ezo((NativeContext*) c);
+  internal static unsafe void ReleaseLanguageContext(LanguageSupport* c) => Module1.ReleaseNativeContext((NativeContext*) c);
 }

@@ -21,31 +21,31 @@ internal partial class Module1
 {
 	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
 	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
-	internal static bool dmv;
+	internal static bool Initialized;
 	internal static bool dmx;
 	internal static bool dna;
 	internal static bool dnd;
-	internal static bool IsInitialized;
-	internal static int Counter;
-	internal static int ExitCode;
-	internal static int dmy;
-	internal static Progress FirstProgress;
-	internal static Progress SecondProgress;
-	internal static Progress ThirdProgress;
+	internal static bool RegistrationPending;
+	internal static int UnloadRequested;
+	internal static int UnloadGuard;
+	internal static int DomainCount;
+	internal static Progress StartupProgress;
+	internal static Progress ShutdownProgress;
+	internal static Progress UnloadProgress;
 	internal static Progress ExitProgress;
 	internal static IntPtr brd;
 	internal static IntPtr brn;
 
 	internal static bool eyl() => false;
 	internal static bool eym() => false;
-	internal static void eyp() { }
-	internal static void ezg() { }
+	internal static void DoInitializeDefaultDomain() { }
+	internal static void FinalUnload() { }
 	internal static void _app_exit_callback() { }
 	internal static void _exit_callback() { }
 	internal static void _cexit() { }
-	internal static unsafe void ezn(NativeContext* context, string message) { }
-	internal static unsafe void ezp(NativeContext* context) { }
-	internal static unsafe void ezo(NativeContext* context) { }
+	internal static unsafe void SetErrorMessage(NativeContext* context, string message) { }
+	internal static unsafe void InitNativeContext(NativeContext* context) { }
+	internal static unsafe void ReleaseNativeContext(NativeContext* context) { }
 }
 
 internal class ModuleLoadException : Exception
