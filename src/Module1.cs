@@ -17,7 +17,7 @@ internal partial class Module1
     {
         // Swaps the two pointers held in place.
         std._Ref_count_base* ptr = *_Left;
-        *(long*)_Left = *(long*)_Right;
+        *_Left = *_Right;
         *_Right = ptr;
     }
     internal static unsafe std._Zero_then_variadic_args_t* ForwardZeroThenVariadicArgs(std._Zero_then_variadic_args_t* _Arg)
@@ -66,7 +66,7 @@ internal partial class Module1
     internal static unsafe uint* MinUInt(uint* _Left, uint* _Right)
     {
         // Ties return _Left.
-        return (uint)(*_Right) >= *(uint*)_Left ? _Left : _Right;
+        return *_Right >= *_Left ? _Left : _Right;
     }
     internal static unsafe uint* ForwardUInt(uint* _Arg)
     {
@@ -79,7 +79,7 @@ internal partial class Module1
     internal static unsafe char** MaxCharPtr(char** _Left, char** _Right)
     {
         // Compares the stored addresses as unsigned values. Ties return _Left.
-        return (ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right) ? _Left : _Right;
+        return *_Left >= *_Right ? _Left : _Right;
     }
     internal static unsafe char* MoveCharPointer(char* _Val)
     {
@@ -102,7 +102,7 @@ internal partial class Module1
     internal static unsafe ulong* MaxULong(ulong* _Left, ulong* _Right)
     {
         // Unsigned comparison. Ties return _Left.
-        return (ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right) ? _Left : _Right;
+        return *_Left >= *_Right ? _Left : _Right;
     }
     internal static unsafe sbyte** MoveSbytePtr(sbyte** _Val)
     {
@@ -288,35 +288,25 @@ internal partial class Module1
             case 100104:
                 return Vive.Strings.GetString("VRCommand_SetObjectForRightController");
             case 100105:
-                string text = " #1";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #1";
             case 100106:
-                string text2 = " #2";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text2;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #2";
             case 100107:
-                string text3 = " #3";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text3;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #3";
             case 100108:
-                string text4 = " #4";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text4;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #4";
             case 100109:
-                string text5 = " #5";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text5;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #5";
             case 100110:
-                string text6 = " #6";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text6;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #6";
             case 100111:
-                string text7 = " #7";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text7;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #7";
             case 100112:
-                string text8 = " #8";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text8;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #8";
             case 100113:
-                string text9 = " #9";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text9;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #9";
             case 100114:
-                string text10 = " #10";
-                return Vive.Strings.GetString("VRCommand_Scenario") + text10;
+                return Vive.Strings.GetString("VRCommand_Scenario") + " #10";
             case 100115:
                 return Vive.Strings.GetString("VRCommand_Settings");
             case 100116:
@@ -408,7 +398,7 @@ internal partial class Module1
         {
             return Vive.Command.Annotation;
         }
-        if (!(c == "ShowHide"))
+        if (c != "ShowHide")
         {
             throw new System.Exception("Unknown command");
         }
@@ -417,60 +407,57 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ReadRgbColor(System.Xml.XmlReader reader, int* color)
     {
-        int num = 1;
-        *(int*)(color) = 0;
+        int found = 1;
+        *color = 0;
         string attribute = reader.GetAttribute("r");
         if (attribute != null)
         {
             // Masking before the shift keeps the red byte out of the alpha bits for values above
             // 255 or below zero.
-            int num2 = (System.Convert.ToInt32(attribute) & 255) << 16;
-            *(int*)(color) = (*(int*)(color) | num2);
-            num = 2;
+            *color |= (System.Convert.ToInt32(attribute) & 255) << 16;
+            found = 2;
         }
         string attribute2 = reader.GetAttribute("g");
         if (attribute2 != null)
         {
-            int num3 = (System.Convert.ToInt32(attribute2) & 255) << 8;
-            *(int*)(color) = (*(int*)(color) | num3);
-            num <<= 1;
+            *color |= (System.Convert.ToInt32(attribute2) & 255) << 8;
+            found <<= 1;
         }
         string attribute3 = reader.GetAttribute("b");
         if (attribute3 != null)
         {
-            int num4 = System.Convert.ToInt32(attribute3) & 255;
-            *(int*)(color) = (*(int*)(color) | num4);
-            num <<= 1;
+            *color |= System.Convert.ToInt32(attribute3) & 255;
+            found <<= 1;
         }
-        return num == 8;
+        return found == 8;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ReadColorRef(System.Xml.XmlReader reader, int* color)
     {
-        int num = 1;
-        int num2 = 0;
-        int num3 = 0;
-        int num4 = 0;
+        int found = 1;
+        int blue = 0;
+        int green = 0;
+        int red = 0;
         string attribute = reader.GetAttribute("r");
         if (attribute != null)
         {
-            num4 = (System.Convert.ToInt32(attribute) & 255);
-            num = 2;
+            red = System.Convert.ToInt32(attribute) & 255;
+            found = 2;
         }
         string attribute2 = reader.GetAttribute("g");
         if (attribute2 != null)
         {
-            num3 = (System.Convert.ToInt32(attribute2) & 255);
-            num <<= 1;
+            green = System.Convert.ToInt32(attribute2) & 255;
+            found <<= 1;
         }
         string attribute3 = reader.GetAttribute("b");
         if (attribute3 != null)
         {
-            num2 = (System.Convert.ToInt32(attribute3) & 255);
-            num <<= 1;
+            blue = System.Convert.ToInt32(attribute3) & 255;
+            found <<= 1;
         }
-        *(int*)(color) = ((num3 << 8) | (num2 << 16) | num4);
-        return num == 8;
+        *color = (green << 8) | (blue << 16) | red;
+        return found == 8;
     }
     internal static unsafe void CopyToWideString(string text, std.WideStringObject* wStr)
     {
@@ -479,8 +466,7 @@ internal partial class Module1
         Module1.SetCharAt(wStr, (ulong)text.Length, '\0');
         for (int i = 0; i < text.Length; i++)
         {
-            char value = text[i];
-            *(ushort*)(Module1.GetCharAt(wStr, (ulong)i)) = value;
+            *Module1.GetCharAt(wStr, (ulong)i) = text[i];
         }
     }
     internal static unsafe void CopyToNarrowString(string text, std.NativeBlock* str)
@@ -491,8 +477,7 @@ internal partial class Module1
         {
             // The cast keeps only the low 8 bits of each UTF-16 char, so characters above 0x7F do
             // not come through intact.
-            sbyte value = (sbyte)text[i];
-            *Module1.GetStringPointer(str, (ulong)i) = value;
+            *Module1.GetStringPointer(str, (ulong)i) = (sbyte)text[i];
         }
     }
     internal static string GetLightModeName(sbyte mode)
@@ -552,44 +537,44 @@ internal partial class Module1
             {
                 if (messageType == MessageType.mtError)
                 {
-                    string text;
+                    string caption;
                     if (title)
                     {
-                        text = Vive.Strings.GetString("VRError");
+                        caption = Vive.Strings.GetString("VRError");
                     }
                     else
                     {
-                        text = "";
+                        caption = "";
                     }
-                    System.Windows.Forms.MessageBox.Show(Vive.Strings.GetString(mesResId), text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                    System.Windows.Forms.MessageBox.Show(Vive.Strings.GetString(mesResId), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 }
             }
             else
             {
-                string text2;
+                string caption;
                 if (title)
                 {
-                    text2 = Vive.Strings.GetString("VRWarning");
+                    caption = Vive.Strings.GetString("VRWarning");
                 }
                 else
                 {
-                    text2 = "";
+                    caption = "";
                 }
-                System.Windows.Forms.MessageBox.Show(Vive.Strings.GetString(mesResId), text2, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show(Vive.Strings.GetString(mesResId), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
         }
         else
         {
-            string text3;
+            string caption;
             if (title)
             {
-                text3 = Vive.Strings.GetString("VRInfo");
+                caption = Vive.Strings.GetString("VRInfo");
             }
             else
             {
-                text3 = "";
+                caption = "";
             }
-            System.Windows.Forms.MessageBox.Show(Vive.Strings.GetString(mesResId), text3, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            System.Windows.Forms.MessageBox.Show(Vive.Strings.GetString(mesResId), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
         }
         // Always false, whichever button closes the box.
         return false;
@@ -675,20 +660,20 @@ internal partial class Module1
     {
         System.Windows.Forms.ToolStripItem toolStripItem = (System.Windows.Forms.ToolStripItem)sender;
         TFlex.Model.Document activeDocument = TFlex.Application.ActiveDocument;
-        bool flag = false;
+        bool found = false;
         // Cameras are matched by display name against the menu text. With duplicate names the
         // first match wins. If nothing matches, VR is not started.
-        foreach (object obj in activeDocument.Cameras)
+        foreach (TFlex.Model.ModelObject camera in activeDocument.Cameras)
         {
-            if (string.Equals(((TFlex.Model.ModelObject)obj).DisplayName, toolStripItem.Text))
+            if (string.Equals(camera.DisplayName, toolStripItem.Text))
             {
                 activeDocument.Selection.DeselectAll();
-                activeDocument.Selection.Select((TFlex.Model.ModelObject)obj);
-                flag = true;
+                activeDocument.Selection.Select(camera);
+                found = true;
                 break;
             }
         }
-        if (!flag)
+        if (!found)
         {
             return;
         }
@@ -718,7 +703,7 @@ internal partial class Module1
         // gives a different orientation.
         transformationGroup.AddRotateTransf(TFlex.Model.Model3D.TransformationCoordinate.X, new TFlex.Model.Parameter(90.0));
         transformationGroup.AddRotateTransf(TFlex.Model.Model3D.TransformationCoordinate.Y, new TFlex.Model.Parameter(-90.0));
-        ((TFlex.Model.ModelObject)perspectiveCamera).Name = Vive.Strings.GetString("VR_CameraName");
+        perspectiveCamera.Name = Vive.Strings.GetString("VR_CameraName");
         // Changes are committed before the count check, so a failed creation is reported only
         // after the edit is closed.
         activeDocument.EndChanges(true);
@@ -727,8 +712,8 @@ internal partial class Module1
         // error box instead of a VR start.
         if (activeDocument.Cameras.Count > 0u)
         {
-            ((TFlex.Model.ModelObject)perspectiveCamera).Regenerate(false);
-            activeDocument.Selection.Select((TFlex.Model.ModelObject)perspectiveCamera);
+            perspectiveCamera.Regenerate(false);
+            activeDocument.Selection.Select(perspectiveCamera);
             System.Windows.Forms.ToolStripItem toolStripItem = (System.Windows.Forms.ToolStripItem)sender;
             if (toolStripItem.Owner != null && toolStripItem.Owner.Name == "StartVRSceneMenu")
             {
@@ -754,19 +739,17 @@ internal partial class Module1
         contextMenuStrip.Name = name;
         // One item per camera. Each click is resolved by its text in CameraClicked, so the display
         // names double as keys.
-        foreach (object obj in document.Cameras)
+        foreach (TFlex.Model.ModelObject camera in document.Cameras)
         {
-            string displayName = ((TFlex.Model.ModelObject)obj).DisplayName;
+            string displayName = camera.DisplayName;
             System.Windows.Forms.ToolStripItem toolStripItem = contextMenuStrip.Items.Add(displayName);
             toolStripItem.Click += new System.EventHandler(Module1.CameraClicked);
         }
         // The create-camera entry is offered only when the document has no cameras.
         if (contextMenuStrip.Items.Count == 0)
         {
-            string text = Vive.Strings.GetString("VR_CreateCamera");
-            System.Windows.Forms.ToolStripItem toolStripItem = contextMenuStrip.Items.Add(text);
-            System.EventHandler value = new System.EventHandler(Module1.CreateCamera);
-            toolStripItem.Click += value;
+            System.Windows.Forms.ToolStripItem toolStripItem = contextMenuStrip.Items.Add(Vive.Strings.GetString("VR_CreateCamera"));
+            toolStripItem.Click += new System.EventHandler(Module1.CreateCamera);
         }
         return contextMenuStrip;
     }
@@ -785,14 +768,14 @@ internal partial class Module1
         }
         foreach (System.Windows.Forms.Control control in parentControl.Controls)
         {
-            int num = 0;
+            int options = 0;
             if (exclusionOptionDictionary != null)
             {
-                if (!exclusionOptionDictionary.TryGetValue(control, out num))
+                if (!exclusionOptionDictionary.TryGetValue(control, out options))
                 {
-                    num = 0;
+                    options = 0;
                 }
-                else if (num == -1)
+                else if (options == -1)
                 {
                     continue;
                 }
@@ -801,28 +784,26 @@ internal partial class Module1
             string text = control.Text;
             // The padding covers the box of a CheckBox: 30 pixels for a CheckBox, 5 for anything
             // else. Example: text measuring 80.6 pixels on a button gives a width of 80 + 5 = 85.
-            int num3 = 5;
-            object obj = control as System.Windows.Forms.CheckBox;
-            if (obj != null)
+            int padding = 5;
+            if (control is System.Windows.Forms.CheckBox)
             {
-                num3 = 30;
+                padding = 30;
             }
-            int num4 = num3;
-            if ((num & 4) == 0 && control.Width < (int)((double)cg.MeasureString(text, font).Width) + num4)
+            if ((options & 4) == 0 && control.Width < (int)cg.MeasureString(text, font).Width + padding)
             {
-                control.Width = (int)(double)cg.MeasureString(text, font).Width + num4;
+                control.Width = (int)cg.MeasureString(text, font).Width + padding;
             }
             // The check runs after any widening, so *w reflects the adjusted width.
-            if ((num & 1) == 0 && control.Width > *(int*)(w))
+            if ((options & 1) == 0 && control.Width > *w)
             {
-                *(int*)(w) = control.Width;
+                *w = control.Width;
             }
-            if ((num & 2) == 0 && cg.MeasureString(text, font).Height > (float)control.Height)
+            if ((options & 2) == 0 && cg.MeasureString(text, font).Height > control.Height)
             {
-                control.Height = (int)(double)cg.MeasureString(text, font).Height;
-                if (control.Height > *(int*)(h))
+                control.Height = (int)cg.MeasureString(text, font).Height;
+                if (control.Height > *h)
                 {
-                    *(int*)(h) = control.Height;
+                    *h = control.Height;
                 }
             }
         }
@@ -838,41 +819,39 @@ internal partial class Module1
         }
         foreach (System.Windows.Forms.Control control in parentControl.Controls)
         {
-            int num = 0;
+            int options = 0;
             if (exclusionOptionDictionary != null)
             {
-                if (!exclusionOptionDictionary.TryGetValue(control, out num))
+                if (!exclusionOptionDictionary.TryGetValue(control, out options))
                 {
-                    num = 0;
+                    options = 0;
                 }
-                else if (num == -1)
+                else if (options == -1)
                 {
                     continue;
                 }
             }
             System.Drawing.Font font = control.Font;
             string text = control.Text;
-            int num3 = 5;
-            object obj = control as System.Windows.Forms.CheckBox;
-            if (obj != null)
+            int padding = 5;
+            if (control is System.Windows.Forms.CheckBox)
             {
-                num3 = 30;
+                padding = 30;
             }
-            int num4 = num3;
-            if ((num & 4) == 0 && control.Width < (int)((double)cg.MeasureString(text, font).Width) + num4)
+            if ((options & 4) == 0 && control.Width < (int)cg.MeasureString(text, font).Width + padding)
             {
-                control.Width = (int)(double)cg.MeasureString(text, font).Width + num4;
+                control.Width = (int)cg.MeasureString(text, font).Width + padding;
             }
-            if ((num & 1) == 0 && control.Width > *(int*)(w))
+            if ((options & 1) == 0 && control.Width > *w)
             {
-                *(int*)(w) = control.Width;
+                *w = control.Width;
             }
-            if ((num & 2) == 0 && cg.MeasureString(text, font).Height > (float)control.Height)
+            if ((options & 2) == 0 && cg.MeasureString(text, font).Height > control.Height)
             {
-                control.Height = (int)(double)cg.MeasureString(text, font).Height;
-                if (control.Height > *(int*)(h))
+                control.Height = (int)cg.MeasureString(text, font).Height;
+                if (control.Height > *h)
                 {
-                    *(int*)(h) = control.Height;
+                    *h = control.Height;
                 }
             }
         }
