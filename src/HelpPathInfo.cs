@@ -16,15 +16,15 @@ class HelpPathInfo
 			return HelpFilePath;
 		}
 
-		string s;
+		string keyPath;
 		// A 64-bit process reaches the 32-bit registry view through the WOW6432Node path.
 		if (IntPtr.Size == 8)
 		{
-			s = "SOFTWARE\\WOW6432Node\\IxviVel\\";
+			keyPath = "SOFTWARE\\WOW6432Node\\IxviVel\\";
 		}
 		else
 		{
-			s = "SOFTWARE\\IxviVel\\";
+			keyPath = "SOFTWARE\\IxviVel\\";
 		}
 
 		string languageName = GetLanguageName();
@@ -38,9 +38,9 @@ class HelpPathInfo
 			name = "T-FLEX VR";
 		}
 		// For example, major version 17 gives "SOFTWARE\\IxviVel\\T-FLEX VR 17".
-		s += string.Format("{0} {1}", name, TFlex.Application.Version.Major);
+		keyPath += string.Format("{0} {1}", name, TFlex.Application.Version.Major);
 
-		using (var key = Registry.LocalMachine.OpenSubKey(s))
+		using (var key = Registry.LocalMachine.OpenSubKey(keyPath))
 		{
 			if (key != null)
 			{

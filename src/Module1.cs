@@ -89,10 +89,10 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe std.ca* ConstructOptionalDouble(std.ca* c, std.in_place_t __param0, double* __param1)
+    internal static unsafe std.OptionalDouble* ConstructOptionalDouble(std.OptionalDouble* c, std.in_place_t tag, double* value)
     {
         // Returns the same block it filled, so calls can chain.
-        Module1.OptionalDoubleAssign((std.DoubleOptionalHandle*)c, __param0, __param1);
+        Module1.OptionalDoubleAssign((std.DoubleOptionalHandle*)c, tag, value);
         return c;
     }
     internal static unsafe std.hv* ForwardHv(std.hv* _Arg)

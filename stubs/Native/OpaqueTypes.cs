@@ -132,6 +132,7 @@ namespace std
 	internal struct Mesa { }
 	internal struct Nexus { }
 	internal struct Node { }
+	internal struct OptionalDouble { }
 	internal struct Orbit { }
 	internal struct Plinth { }
 	internal struct Prism { }
@@ -156,7 +157,6 @@ namespace std
 	internal struct Zone { }
 	internal struct _Ref_count_base { }
 	internal struct _Zero_then_variadic_args_t { }
-	internal struct ca { }
 	internal struct ch { }
 	internal struct ci { }
 	internal struct fz { }
