@@ -436,8 +436,8 @@ internal partial class Module1
   {
     Module1.ReleaseStringObject(block);
     if ((flags & 1) != 0)
-      Module1.delete((void*) block, 32UL);
-    return (void*) block;
+      Module1.delete(block, 32UL);
+    return block;
   }
   internal static unsafe sbyte** PassSbyteRef(sbyte** _Arg) => _Arg;
   /// <summary>

@@ -17,9 +17,8 @@ namespace Vive
 			get
 			{
 				Guid guid = new Guid("{193F74F1-EDC2-48B1-BCB4-3C4A3A970F24}");
-				Guid guid2 = guid;
 				GC.KeepAlive(this);
-				return guid2;
+				return guid;
 			}
 		}
 
